@@ -66,7 +66,7 @@ namespace TradingWebApp.Module.BusinessObjects
         public DateTime ContractDateRegistration
         {
             get => contractdateregistration;
-            set => SetPropertyValue("ContractDateRregistration", ref contractdateregistration, value);
+            set => SetPropertyValue("ContractDateRegistration", ref contractdateregistration, value);
         }
         /// <summary>
         /// An int holds at most 2,147,483,647. Larger amounts overflow this type.
@@ -90,7 +90,7 @@ namespace TradingWebApp.Module.BusinessObjects
             get { return contractconfirmation; }
             set
             {
-                SetPropertyValue("ConfirmRequest", ref contractconfirmation, value);
+                SetPropertyValue("ContractConfirmation", ref contractconfirmation, value);
             }
         }
         ContractType contracttype;

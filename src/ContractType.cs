@@ -21,7 +21,7 @@ namespace TradingWebApp.Module.BusinessObjects
             base.AfterConstruction();
         }
         string contracttypename;
-        public string ConrtactTypeName
+        public string ContractTypeName
         {
             get => contracttypename;
             set => SetPropertyValue("ContractTypeName", ref contracttypename, value);
