@@ -21,6 +21,7 @@ namespace TradingWebApp.Module.BusinessObjects
         /// Size(-1) maps to an unlimited-length column, so full images fit.
         /// </summary>
         [ImageEditor(ListViewImageEditorCustomHeight = 40, ListViewImageEditorMode = ImageEditorMode.PictureEdit, DetailViewImageEditorMode = ImageEditorMode.PictureEdit)]
+        [Delayed]
         [Size(-1)]
         [XafDisplayName("تصویر قرارداد")]
         public byte[] Picture

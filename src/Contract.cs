@@ -114,6 +114,7 @@ namespace TradingWebApp.Module.BusinessObjects
         /// Unlimited column holding the signature image, loaded lazily like Attachment.Picture.
         /// </summary>
         [ImageEditor(ListViewImageEditorCustomHeight = 40, ListViewImageEditorMode = ImageEditorMode.PictureEdit, DetailViewImageEditorMode = ImageEditorMode.PictureEdit)]
+        [Delayed]
         [Size(-1)]
         [XafDisplayName("امضاء کاربر")]
         public byte[] Sign1

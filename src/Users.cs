@@ -22,6 +22,7 @@ namespace TradingWebApp.Module.BusinessObjects
             set => SetPropertyValue("UserName", ref username, value);
         }
         [ImageEditor(ListViewImageEditorCustomHeight = 40, ListViewImageEditorMode = ImageEditorMode.PictureEdit, DetailViewImageEditorMode = ImageEditorMode.PictureEdit)]
+        [Delayed]
         [Size(-1)]
         [XafDisplayName("امضاء کاربر")]
         public byte[] Sign

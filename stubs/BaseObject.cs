@@ -49,8 +49,11 @@ namespace DevExpress.Persistent.BaseImpl
             return true;
         }
 
+        // Only a member marked [Delayed] is kept as a delayed property; any other is refused.
         protected T GetDelayedPropertyValue<T>(string propertyName)
         {
+            if (GetType().GetProperty(propertyName)?.GetCustomAttribute<DelayedAttribute>() == null)
+                throw new InvalidOperationException(GetType().Name + "." + propertyName + " is not a [Delayed] member");
             return delayed.TryGetValue(propertyName, out object value) ? (T)value : default(T);
         }
         protected void SetDelayedPropertyValue<T>(string propertyName, T value)

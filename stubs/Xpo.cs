@@ -62,6 +62,7 @@ namespace DevExpress.Xpo
         public AssociationAttribute(string name) { Name = name; }
         public string Name { get; }
     }
+    public class DelayedAttribute : Attribute { }
     public class SizeAttribute : Attribute
     {
         public SizeAttribute(int size) { }
