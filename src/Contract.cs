@@ -26,14 +26,13 @@ namespace TradingWebApp.Module.BusinessObjects
             base.AfterConstruction();
             // Needs a logged-in security user. If CurrentUser is null, reading UserName throws. If
             // it is not a PermissionPolicyUser, the cast throws.
-            var _myWindowsUser = (PermissionPolicyUser)SecuritySystem.CurrentUser;
-            string _userName = _myWindowsUser.UserName;
+            var currentUser = (PermissionPolicyUser)SecuritySystem.CurrentUser;
             // Matches Users on the exact UserName. If no match is found, Sign1 stays null and
             // creation still succeeds.
-            Users _userinfo = Session.FindObject<Users>(DevExpress.Data.Filtering.CriteriaOperator.Parse("UserName=?",_userName));
-            if (_userinfo != null)
+            Users userInfo = Session.FindObject<Users>(CriteriaOperator.Parse("UserName=?", currentUser.UserName));
+            if (userInfo != null)
             {
-                this.Sign1 = _userinfo.Sign;
+                this.Sign1 = userInfo.Sign;
             }
         }
         string title;
@@ -147,7 +146,7 @@ namespace TradingWebApp.Module.BusinessObjects
                     Form.ActiveForm.Close();
                 }
             }
-            if (propertyName == "ContractConfirmation" && ContractConfirmation == true)
+            if (propertyName == "ContractConfirmation" && ContractConfirmation)
             {
             }
 
